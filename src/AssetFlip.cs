@@ -154,7 +154,7 @@ namespace Asset_Flip_Simulator {
                         arrowPressed = true;
                     }
                     else if (controller.UpButton) {
-                        if (menuPos > 0) {
+                        if (currentState != State.PRICING && menuPos > 0) {
                             menuPos--;
                         }
                         arrowPressed = true;
@@ -463,7 +463,7 @@ namespace Asset_Flip_Simulator {
                 }
 
                 // Failure happens only with nothing selling or waiting to be priced, money below
-                // min, and either an empty store or money not greater than every pack price. min
+                // min, and either an empty store or money below every pack price. min
                 // starts at 0, so this cannot fire before the first takedown.
                 if (sellers.Count() == 0 && purchases.Count() == 0 && money < min) {
                     if (availablePacks.Count() == 0) {
@@ -472,7 +472,7 @@ namespace Asset_Flip_Simulator {
                     else {
                         bool possible = true;
                         foreach (int i in availablePacks) {
-                            if (money > double.Parse(packs.Values[i])) {
+                            if (money >= double.Parse(packs.Values[i])) {
                                 possible = false;
                                 break;
                             }
