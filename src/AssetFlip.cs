@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -178,10 +179,10 @@ namespace Asset_Flip_Simulator {
                     if (currentState == State.STORE) {
                         if (availablePacks.Count() > 0) {
                             // Prices are stored as strings and parsed every time they are used.
-                            // They must stay in a form double.Parse accepts under the current
-                            // culture.
-                            if (double.Parse(packs.Values[availablePacks[menuPos]]) <= money) {
-                                money -= double.Parse(packs.Values[availablePacks[menuPos]]);
+                            // They are written with a dot, so they are parsed in the invariant
+                            // culture whatever the player's culture is.
+                            if (double.Parse(packs.Values[availablePacks[menuPos]], CultureInfo.InvariantCulture) <= money) {
+                                money -= double.Parse(packs.Values[availablePacks[menuPos]], CultureInfo.InvariantCulture);
                                 purchases.Add(new Seller(packs.Keys[availablePacks[menuPos]]));
                                 // This removes by value, which is safe because the pack indices in
                                 // availablePacks are distinct.
@@ -472,7 +473,7 @@ namespace Asset_Flip_Simulator {
                     else {
                         bool possible = true;
                         foreach (int i in availablePacks) {
-                            if (money >= double.Parse(packs.Values[i])) {
+                            if (money >= double.Parse(packs.Values[i], CultureInfo.InvariantCulture)) {
                                 possible = false;
                                 break;
                             }

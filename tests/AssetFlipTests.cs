@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
@@ -66,9 +67,11 @@ namespace Asset_Flip_Simulator {
 
     public class AssetFlipTests : IDisposable {
         readonly TestGame game = new TestGame();
+        readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
         public void Dispose() {
             game.Dispose();
+            CultureInfo.CurrentCulture = culture;
         }
 
         string State { get { return game.Get<object>("currentState").ToString(); } }
@@ -142,6 +145,8 @@ namespace Asset_Flip_Simulator {
             Assert.Empty(Purchases);
             Assert.Equal(4, Money);
 
+            // A culture that writes decimals with a comma reads the prices the same way.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             game.Set("money", 200.0);
             game.Press(Keys.Down);
             int pack = Store[1];
@@ -149,7 +154,7 @@ namespace Asset_Flip_Simulator {
             Assert.Equal(3, Store.Count);
             Assert.DoesNotContain(pack, Store);
             Assert.Equal(Packs.Keys[pack], Assert.Single(Purchases).Name);
-            Assert.Equal(200 - double.Parse(Packs.Values[pack]), Money);
+            Assert.Equal(200 - double.Parse(Packs.Values[pack], CultureInfo.InvariantCulture), Money);
         }
 
         [Fact]
@@ -245,6 +250,7 @@ namespace Asset_Flip_Simulator {
 
         [Fact]
         public void APackThatCostsAllTheMoneyKeepsTheGameGoing() {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             TakeDownADearGame();
             Store.Clear();
             Store.Add(Packs.IndexOfKey("Maze game example"));
