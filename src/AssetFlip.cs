@@ -231,7 +231,7 @@ namespace Asset_Flip_Simulator {
                         // runs down the clock toward a takedown.
                         if (price == 0) {
                             sellers.Last().TimeToSell = new TimeSpan(0, 0, 0, 0, 50);
-                            sellers.Last().TakedownTime = random.Next(50, 80);
+                            sellers.Last().SalesToTakedown = random.Next(50, 80);
                         }
                         else {
                             // timeScale is in milliseconds. The loops count whole seconds and
@@ -257,19 +257,19 @@ namespace Asset_Flip_Simulator {
                             // Random.Next excludes the upper bound, so most ranges stop one below
                             // the number written.
                             if (price <= 5)
-                                sellers.Last().TakedownTime = random.Next(50, 81);
+                                sellers.Last().SalesToTakedown = random.Next(50, 81);
                             else if (price <= 20)
-                                sellers.Last().TakedownTime = random.Next(30, 50);
+                                sellers.Last().SalesToTakedown = random.Next(30, 50);
                             else if (price <= 50)
-                                sellers.Last().TakedownTime = random.Next(10, 20);
+                                sellers.Last().SalesToTakedown = random.Next(10, 20);
                             else if (price <= 100)
-                                sellers.Last().TakedownTime = random.Next(4, 8);
+                                sellers.Last().SalesToTakedown = random.Next(4, 8);
                             else if (price <= 300)
-                                sellers.Last().TakedownTime = random.Next(2, 5);
+                                sellers.Last().SalesToTakedown = random.Next(2, 5);
                             else if (price <= 500)
-                                sellers.Last().TakedownTime = random.Next(1, 3);
+                                sellers.Last().SalesToTakedown = random.Next(1, 3);
                             else
-                                sellers.Last().TakedownTime = 1;
+                                sellers.Last().SalesToTakedown = 1;
                         }
 
                         // When the removed purchase was the last row, the cursor steps back. With
@@ -407,10 +407,10 @@ namespace Asset_Flip_Simulator {
                             s.SellingTime = new TimeSpan();
                         }
 
-                        // A seller leaves once its sales reach TakedownTime. The fine is 100 plus
+                        // A seller leaves once its sales reach SalesToTakedown. The fine is 100 plus
                         // all the revenue it made, for example 40 sales at 10 gives 500. min is
                         // set to the newest fine.
-                        if (s.TakedownTime <= s.Sales) {
+                        if (s.SalesToTakedown <= s.Sales) {
                             takedowns.Add(new Takedown(100 + s.Sales * s.Price, s.GameName));
                             sellers.Remove(s);
                             min = takedowns.Last().Price;

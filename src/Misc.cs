@@ -10,10 +10,10 @@ namespace Asset_Flip_Simulator
         int sales;
 
         /// <summary>
-        /// No constructor sets this, so it stays 0 until assigned through TakedownTime; likewise
+        /// No constructor sets this, so it stays 0 until assigned through SalesToTakedown; likewise
         /// price and timeToSell start at their defaults.
         /// </summary>
-        int takedownTime;
+        int salesToTakedown;
 
         TimeSpan sellingTime;
         TimeSpan timeToSell;
@@ -65,7 +65,7 @@ namespace Asset_Flip_Simulator
 
         public int Sales { get { return this.sales; } set { this.sales = value; } }
 
-        public int TakedownTime { get { return this.takedownTime; } set { this.takedownTime = value; } }
+        public int SalesToTakedown { get { return this.salesToTakedown; } set { this.salesToTakedown = value; } }
 
         public TimeSpan SellingTime { get { return this.sellingTime; } set { this.sellingTime = value; } }
 
