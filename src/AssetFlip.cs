@@ -39,12 +39,12 @@ namespace Asset_Flip_Simulator {
         int menuPos;
 
         /// <summary>
-        /// max is the highest money ever reached, shown as the score. min is a fine amount used to
-        /// decide when the game is lost.
+        /// highestMoney is the highest money ever reached, shown as the score. lowestFine is a fine
+        /// amount used to decide when the game is lost.
         /// </summary>
         double money,
-            min,
-            max,
+            lowestFine,
+            highestMoney,
             price;
         string entry;
 
@@ -103,8 +103,8 @@ namespace Asset_Flip_Simulator {
             // With triggered set at start, no restock happens in the first second of play even
             // though the clock reads 0 seconds.
             triggered = true;
-            min = 0;
-            max = 200;
+            lowestFine = 0;
+            highestMoney = 200;
         }
 
         protected override void UnloadContent() {
@@ -318,8 +318,8 @@ namespace Asset_Flip_Simulator {
 
                         menuPos = 0;
                         money = 200;
-                        max = 200;
-                        min = 0;
+                        highestMoney = 200;
+                        lowestFine = 0;
                         triggered = true;
                         arrowPressed = false;
                         numPressed = false;
@@ -401,19 +401,19 @@ namespace Asset_Flip_Simulator {
                         if (s.SellingTime >= s.TimeToSell) {
                             money += s.Price;
                             s.Sales++;
-                            if (money > max) {
-                                max = money;
+                            if (money > highestMoney) {
+                                highestMoney = money;
                             }
                             s.SellingTime = new TimeSpan();
                         }
 
                         // A seller leaves once its sales reach SalesToTakedown. The fine is 100 plus
-                        // all the revenue it made, for example 40 sales at 10 gives 500. min is
+                        // all the revenue it made, for example 40 sales at 10 gives 500. lowestFine is
                         // set to the newest fine.
                         if (s.SalesToTakedown <= s.Sales) {
                             takedowns.Add(new Takedown(100 + s.Sales * s.Price, s.GameName));
                             sellers.Remove(s);
-                            min = takedowns.Last().Price;
+                            lowestFine = takedowns.Last().Price;
                         }
                     }
                 }
@@ -454,19 +454,19 @@ namespace Asset_Flip_Simulator {
 
                 if (takedowns.Count() > 0) {
                     // The scan stops one before the last takedown, which the sale loop already
-                    // stored in min. min only moves down here, so after takedowns are paid it can
-                    // stay above what is really owed.
+                    // stored in lowestFine. lowestFine only moves down here, so after takedowns are paid
+                    // it can stay above what is really owed.
                     for (int i = 0; i < takedowns.Count() - 1; i++) {
-                        if (takedowns[i].Price < min) {
-                            min = takedowns[i].Price;
+                        if (takedowns[i].Price < lowestFine) {
+                            lowestFine = takedowns[i].Price;
                         }
                     }
                 }
 
                 // Failure happens only with nothing selling or waiting to be priced, money below
-                // min, and either an empty store or money below every pack price. min
+                // lowestFine, and either an empty store or money below every pack price. lowestFine
                 // starts at 0, so this cannot fire before the first takedown.
-                if (sellers.Count() == 0 && purchases.Count() == 0 && money < min) {
+                if (sellers.Count() == 0 && purchases.Count() == 0 && money < lowestFine) {
                     if (availablePacks.Count() == 0) {
                         currentState = State.FAILURE;
                     }
@@ -562,7 +562,7 @@ namespace Asset_Flip_Simulator {
                 spriteBatch.DrawString(font, "ones or pay your copyright fines. Online forums will", new Microsoft.Xna.Framework.Vector2(50, 150), Microsoft.Xna.Framework.Color.Black, 0, new Microsoft.Xna.Framework.Vector2(), 0.8f, SpriteEffects.None, 0);
                 spriteBatch.DrawString(font, "be making fun of you for generations to come.", new Microsoft.Xna.Framework.Vector2(50, 200), Microsoft.Xna.Framework.Color.Black, 0, new Microsoft.Xna.Framework.Vector2(), 0.8f, SpriteEffects.None, 0);
                 spriteBatch.DrawString(font, "Game over!", new Microsoft.Xna.Framework.Vector2(50, 300), Microsoft.Xna.Framework.Color.Black, 0, new Microsoft.Xna.Framework.Vector2(), 0.8f, SpriteEffects.None, 0);
-                spriteBatch.DrawString(font, "Highest profits: $" + max.ToString(), new Microsoft.Xna.Framework.Vector2(50, 350), Microsoft.Xna.Framework.Color.Black, 0, new Microsoft.Xna.Framework.Vector2(), 0.8f, SpriteEffects.None, 0);
+                spriteBatch.DrawString(font, "Highest profits: $" + highestMoney.ToString(), new Microsoft.Xna.Framework.Vector2(50, 350), Microsoft.Xna.Framework.Color.Black, 0, new Microsoft.Xna.Framework.Vector2(), 0.8f, SpriteEffects.None, 0);
                 spriteBatch.DrawString(font, "Thanks for playing - Created by QuillHeron17", new Microsoft.Xna.Framework.Vector2(50, 430), Microsoft.Xna.Framework.Color.Black, 0, new Microsoft.Xna.Framework.Vector2(), 0.8f, SpriteEffects.None, 0);
             }
 

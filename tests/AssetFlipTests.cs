@@ -188,7 +188,7 @@ namespace Asset_Flip_Simulator {
             game.Step(100);
             Assert.Equal(1, Sellers[0].Sales);
             Assert.Equal(money + 250, Money);
-            Assert.Equal(Money, game.Get<double>("max"));
+            Assert.Equal(Money, game.Get<double>("highestMoney"));
         }
 
         [Fact]
@@ -198,7 +198,7 @@ namespace Asset_Flip_Simulator {
             Takedown fine = Assert.Single(Takedowns);
             Assert.Equal("DMCA for " + title, fine.Name);
             Assert.Equal(100 + 999, fine.Price);
-            Assert.Equal(fine.Price, game.Get<double>("min"));
+            Assert.Equal(fine.Price, game.Get<double>("lowestFine"));
 
             game.Step(9800);
             Assert.Equal(1099, fine.Price);
@@ -243,7 +243,7 @@ namespace Asset_Flip_Simulator {
             game.Press(Keys.Enter);
             Assert.Equal("STORE", State);
             Assert.Equal(200, Money);
-            Assert.Equal(200, game.Get<double>("max"));
+            Assert.Equal(200, game.Get<double>("highestMoney"));
             Assert.Equal(4, Store.Distinct().Count());
             Assert.Empty(Takedowns);
         }
