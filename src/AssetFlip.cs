@@ -422,7 +422,8 @@ namespace Asset_Flip_Simulator {
                     t.Time += gameTime.ElapsedGameTime;
                     // TimeSpan.Seconds is the 0 to 59 seconds part, so this fires once each time
                     // it reaches a multiple of 10. Triggered stops it firing again on every frame
-                    // inside that second. The first check, at 0 seconds, adds 50 right away.
+                    // inside that second. A new takedown starts triggered, so the first 50 comes
+                    // at 10 seconds.
                     if (t.Time.Seconds % 10 == 0 && !t.Triggered) {
                         t.Price += 50;
                         t.Triggered = true;
